@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class StartText : MonoBehaviour {
+	void Start () {
+		
+	}
+
+	void Update () {
+	
+	}
+}
