@@ -155,6 +155,7 @@ public class UDServices : MonoBehaviour {
 	//------------------------------------------------------
 	// Product Consumed
 	static private void OnProductConsumed(BillingResult result) {
+		if(IAPcallbackGO == null) return;
 		if(result.IsSuccess) {
 			IAPcallbackGO.SendMessage("ConsumeSuccessful", result.Purchase.SKU);
 		} else {

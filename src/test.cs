@@ -27,6 +27,7 @@ public class test : MonoBehaviour {
 		Ki.CrossFadeQueued("21", 0.3F, QueueMode.CompleteOthers);
 		Ki.CrossFadeQueued("11", 0.3F, QueueMode.CompleteOthers);
 
+		InvokeRepeating("Count",1F,1F);
 		Invoke("Count1",7F);
 		Invoke("ShowText1",15f);
 		Invoke("ShowText2",17f);

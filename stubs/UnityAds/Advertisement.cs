@@ -1,0 +1,33 @@
+// Stands in for Unity Ads (UnityEngine.Advertisements): no ad is shown; each call logs, and a shown ad is reported finished.
+using System;
+
+namespace UnityEngine.Advertisements
+{
+	public enum ShowResult { Finished }
+
+	public class ShowOptions
+	{
+		public Action<ShowResult> resultCallback;
+	}
+
+	public static class Advertisement
+	{
+		static bool initialized;
+
+		public static void Initialize (string appId, bool testMode)
+		{
+			initialized = true;
+			Debug.Log ("Unity Ads: initialised " + appId + (testMode ? " in test mode" : ""));
+		}
+
+		public static bool IsReady () { return initialized; }
+
+		public static void Show () { Debug.Log ("Unity Ads: video ad shown"); }
+
+		public static void Show (string zoneId, ShowOptions options)
+		{
+			Debug.Log ("Unity Ads: " + zoneId + " shown");
+			options.resultCallback (ShowResult.Finished);
+		}
+	}
+}
