@@ -119,7 +119,7 @@ public class PickupTests
 			Assert.Equal (200, Player.StarCounts);
 			Assert.Equal (coins + 100, GameConstants.TotalCoins);
 
-			Assert.Contains ("CountdownText: 3", s.Do ("tap ChoseOption Option2", "screen"));
+			Assert.Contains ("CountdownText: 3", s.Do ("key Escape", "screen"));
 			Assert.DoesNotContain ("PopupTrivia:", s.Do ("screen"));
 			s.Do ("wait 2");
 			Assert.True (Player.GameSpeed > 0.2f);

@@ -40,6 +40,7 @@ public class RunEndTests
 	{
 		using (Session s = new Session ().Start (2)) {
 			GameConstants.TotalCoins = 900;
+			s.Do ("swipe left");
 			foreach (int cost in new[] { 100, 200, 300, 300 }) {
 				string crashed = s.Do ("hit obstacle", "screen");
 				Assert.Contains ("RevivePopup: shown", crashed);
@@ -51,6 +52,7 @@ public class RunEndTests
 				Assert.Equal (coins - cost, GameConstants.TotalCoins);
 				s.Do ("wait 2");
 				Assert.True (Player.GameSpeed > 0.2f);
+				Assert.Equal (0, s.Player.transform.position.x);
 			}
 			string lost = s.Do ("hit obstacle", "wait 0.3", "screen");
 			Assert.DoesNotContain ("RevivePopup: shown", lost);
@@ -151,7 +153,10 @@ public class RunEndTests
 			string rate = s.Start (7, "Rio").Do ("wait 2", "tap ButtonActions Next", "screen");
 			Assert.Contains ("RateUsPopup: shown", rate);
 			Assert.DoesNotContain ("PopupLose: shown", rate);
-			Assert.Contains ("Scene: Level Select", s.Do ("tap ButtonActions LaterToRate"));
+			Assert.Contains ("Open URL: market://details?id=", s.Do ("tap ButtonActions YesToRate"));
+			Assert.True (GameConstants.IsGameRated);
+			string next = s.Do ("tap ButtonActions Next", "screen");
+			Assert.Contains ("Scene: Level Select", next);
 		}
 	}
 
@@ -165,8 +170,8 @@ public class RunEndTests
 			Assert.Contains ("Scene: Level Select", s.Output);
 		}
 		using (Session s = new Session ().Start (14, "London")) {
-			Assert.Contains ("Open URL: market://details?id=", s.Do ("tap ButtonActions YesToRate"));
-			Assert.True (GameConstants.IsGameRated);
+			Assert.Contains ("Scene: Level Select", s.Do ("tap ButtonActions LaterToRate"));
+			s.Start (14, "London");
 			string bonus = s.Do ("tap ButtonActions HideBonus", "screen");
 			Assert.Contains ("PopupLose: shown", bonus);
 			Assert.Contains ("PopupLoseTexts[0]: ", bonus);

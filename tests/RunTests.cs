@@ -49,6 +49,8 @@ public class RunTests
 			s.Do ("scene Game level=2 city=Rio language=English character=Mo", "tap ButtonActions ShowMissions");
 			Assert.DoesNotContain ("CharTutDialogs", s.Do ("wait 0.9", "screen"));
 			Assert.Contains ("CharTutDialogs: Swipe Left To Turn Left", s.Do ("wait 0.2", "screen"));
+			Assert.DoesNotContain ("CountdownText", s.Do ("tap ButtonActions Pause", "tap ButtonActions Resume", "screen"));
+			Assert.Equal (0.225f, Player.GameSpeed);
 			Assert.Contains ("CharTutDialogs: Swipe Left To Turn Left", s.Do ("swipe right", "swipe up", "wait 1.2", "screen"));
 			Assert.Equal (0, s.Player.transform.position.x);
 			Assert.Contains ("CharTutDialogs: Swipe Right To Turn Right", s.Do ("swipe left", "wait 1.2", "screen"));
@@ -105,8 +107,12 @@ public class RunTests
 			Assert.Contains ("HudObjects[2]: shown", s.Do ("key Escape", "screen"));
 			Assert.Equal (0, Time.timeScale);
 			Assert.Contains ("CountdownText: 3", s.Do ("key Escape", "screen"));
-			GameConstants.TotalCoins = 0;
-			Assert.Contains ("PopupLose: shown", s.Do ("wait 2", "hit obstacle", "wait 0.5", "screen"));
+			GameConstants.TotalCoins = 100;
+			Assert.Contains ("RevivePopup: shown", s.Do ("wait 2", "hit obstacle", "screen"));
+			string lost = s.Do ("key Escape", "wait 0.5", "screen");
+			Assert.Contains ("PopupLose: shown", lost);
+			Assert.DoesNotContain ("RevivePopup: shown", lost);
+			Assert.Equal (100, GameConstants.TotalCoins);
 			Assert.Contains ("Scene: Game", s.Do ("key Escape", "wait 0.6"));
 		}
 	}

@@ -8,10 +8,8 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
 		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T> (); }
-		public bool CompareTag (string tag) { return gameObject.CompareTag (tag); }
 		public void SendMessage (string methodName, object value = null) { gameObject.SendMessage (methodName, value); }
 	}
 

@@ -6,16 +6,14 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		string objectName;
+		public string name;
 		internal bool destroyed;
-
-		public virtual string name { get { return objectName; } set { objectName = value; } }
 
 		public static Object Instantiate (Object original)
 		{
 			GameObject source = (GameObject)original;
 			GameObject copy = new GameObject (source.name + "(Clone)") { tag = source.tag };
-			copy.SetActiveQuietly (false);
+			copy.SetActive (false);
 			copy.transform.localPosition = source.transform.localPosition;
 			foreach (Component c in source.components)
 				if (!(c is Transform))
@@ -43,8 +41,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component> ();
 		internal bool kept;
 		bool active = true;
-
-		public GameObject () : this ("New Game Object") { }
 
 		public GameObject (string name)
 		{
@@ -102,8 +98,6 @@ namespace UnityEngine
 							else
 								Engine.Wake ((Behaviour)c);
 		}
-
-		internal void SetActiveQuietly (bool value) { active = value; }
 
 		List<GameObject> Tree ()
 		{

@@ -61,12 +61,9 @@ namespace UnityEngine
 		public static bool HasKey (string key) { return saved.ContainsKey (key); }
 		public static int GetInt (string key, int defaultValue = 0) { return Get (key, defaultValue); }
 		public static void SetInt (string key, int value) { saved[key] = value; }
-		public static float GetFloat (string key, float defaultValue = 0) { return Get (key, defaultValue); }
-		public static void SetFloat (string key, float value) { saved[key] = value; }
 		public static string GetString (string key, string defaultValue = "") { return Get (key, defaultValue); }
 		public static void SetString (string key, string value) { saved[key] = value; }
 		public static void DeleteAll () { saved.Clear (); }
-		public static void Save () { }
 
 		static T Get<T> (string key, T defaultValue)
 		{
@@ -80,7 +77,6 @@ namespace UnityEngine
 		static readonly System.Random random = new System.Random ();
 
 		public static int Range (int min, int max) { return random.Next (min, max); }
-		public static float Range (float min, float max) { return min + (float)random.NextDouble () * (max - min); }
 	}
 
 	public static class Mathf

@@ -58,7 +58,6 @@ namespace UnityEngine
 		public Color (float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 
 		public static implicit operator Color (Color32 c) { return new Color (c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f); }
-		public override string ToString () { return "RGBA" + Vector3.Format (r, g, b, a); }
 	}
 
 	public struct Color32
