@@ -1165,6 +1165,7 @@ public class Player : MonoBehaviour {
 			if(Missions.MsnScore != 0 && score > Missions.MsnScore && GameConstants.GetMission1Completed(LevelSelect.LevelNo) == false) {
 				GameConstants.SetMission1Completed(LevelSelect.LevelNo, true);
 				StartCoroutine("ShowMissionCheers", false);
+				Mission1CompletedHere = true;
 				if(GameConstants.CurrentLanguage == "Hindi") {
 					MissionCompleteText.text = GameConstants.Mission1Text + " - ^CFFFF00FF fe’ku iwjk gqvk";
 					MissionCompleteText.font = Hindi; MissionCompleteText.scale = new Vector3(4f, 4f, 4f);

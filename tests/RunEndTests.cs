@@ -83,6 +83,11 @@ public class RunEndTests
 			Assert.Equal (distance, GameConstants.TotalDistanceWithMo);
 			Assert.Equal (distance, GameConstants.GetCityDistance ("London"));
 		}
+		using (Session s = new Session ().Start (2)) {
+			s.Do ("wait 16", "hit obstacle");
+			Assert.True (GameConstants.GetMission1Completed (2));
+			Assert.Contains ("PopupLoseTexts[0]: " + (Player.score + 500).ToString ("0000"), s.Do ("wait 0.4", "screen"));
+		}
 	}
 
 	[Fact]
