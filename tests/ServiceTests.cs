@@ -8,14 +8,10 @@ public class ServiceTests
 	public void GooglePlaySignsInAndTakesAchievementsAndScores ()
 	{
 		using (Session s = new Session ()) {
-			UDServices.GPSSignIn ();
-			Assert.False (UDServices.IsGPSConnected ());
+			Assert.Contains ("False", s.Do ("call GPSSignIn", "call IsGPSConnected"));
 			Assert.Contains ("Connected!", s.Do ("wait 0.1"));
-			Assert.True (UDServices.IsGPSConnected ());
-			UDServices.ShowAchievementUI ();
-			UDServices.ShowLeaderboardUI ();
-			UDServices.UnlockAchievement ("ach_winner");
-			UDServices.SubmitLeaderboardScore (42);
+			Assert.Contains ("True", s.Do ("call IsGPSConnected"));
+			s.Do ("call ShowAchievementUI", "call ShowLeaderboardUI", "call UnlockAchievement ach_winner", "call SubmitLeaderboardScore 42");
 			Assert.Contains ("Google Play: achievements shown", s.Output);
 			Assert.Contains ("Google Play: leaderboards shown", s.Output);
 			Assert.Contains ("ach_winner", GooglePlayManager.Instance.achievements);
@@ -28,13 +24,12 @@ public class ServiceTests
 	{
 		using (Session s = new Session ()) {
 			for (int i = 0; i < 60; i++)
-				UDServices.ShowInterstitial ();
+				s.Do ("call ShowInterstitial");
 			Assert.Contains ("Unity Ads: video ad shown", s.Output);
 			Assert.Contains ("Analytics: Watched video  /  / ", s.Output);
 			Assert.Contains ("AdMob: interstitial shown", s.Output);
-			Assert.True (UDServices.ShowUnityVideoAd ());
-			UDServices.ShowBanner ();
-			UDServices.HideBanner ();
+			Assert.Contains ("True", s.Do ("call ShowUnityVideoAd"));
+			s.Do ("call ShowBanner", "call HideBanner");
 			Assert.Contains ("AdMob: banner shown", s.Output);
 			Assert.Contains ("AdMob: banner hidden", s.Output);
 		}

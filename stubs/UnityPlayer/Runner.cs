@@ -37,6 +37,7 @@ namespace UnityPlayer
 			if (words[0].StartsWith ("#"))
 				return;
 			string argument = words.Length > 1 ? words[1] : null;
+			string rest = words.Length > 2 ? string.Join (" ", words.Skip (2)) : null;
 			switch (words[0]) {
 			case "scene":
 				LoadScene (words.Skip (1).ToArray ());
@@ -46,7 +47,13 @@ namespace UnityPlayer
 					Engine.Step ();
 				break;
 			case "tap":
-				Script.SendMessage (argument, words.Length > 2 ? string.Join (" ", words.Skip (2)) : null);
+				if (Script == null)
+					Console.WriteLine ("No script in the scene " + SceneManager.GetActiveScene ().name + " takes " + argument);
+				else
+					Script.SendMessage (argument, rest);
+				break;
+			case "call":
+				Call (argument, rest);
 				break;
 			case "key":
 				Input.keys = new[] { (KeyCode)Enum.Parse (typeof(KeyCode), argument) };
@@ -99,6 +106,19 @@ namespace UnityPlayer
 			}
 			SceneManager.LoadScene (string.Join (" ", name));
 			Engine.Step ();
+		}
+
+		// UDServices' static calls, as the Intro and Level Select screens would make them.
+		void Call (string name, string argument)
+		{
+			MethodInfo method = typeof(UDServices).GetMethod (name, BindingFlags.Public | BindingFlags.Static);
+			if (method == null) {
+				Console.WriteLine ("UDServices has no static method " + name);
+				return;
+			}
+			object returned = method.Invoke (null, method.GetParameters ().Select (p => Convert.ChangeType (argument, p.ParameterType)).ToArray ());
+			if (method.ReturnType != typeof(void))
+				Console.WriteLine (returned);
 		}
 
 		// A touch of 60 px over three frames.
