@@ -111,7 +111,7 @@ namespace UnityPlayer
 		// UDServices' static calls, as the Intro and Level Select screens would make them.
 		void Call (string name, string argument)
 		{
-			MethodInfo method = typeof(UDServices).GetMethod (name, BindingFlags.Public | BindingFlags.Static);
+			MethodInfo method = typeof(UDServices).GetMethod (name ?? "", BindingFlags.Public | BindingFlags.Static);
 			if (method == null) {
 				Console.WriteLine ("UDServices has no static method " + name);
 				return;
