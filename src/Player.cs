@@ -351,6 +351,7 @@ public class Player : MonoBehaviour {
 		// up.
 		if(GameSpeed != 0) {
 			GameSpeed += .02f;
+			PlayerMaxSpeed += .02f;
 			if(GameConstants.CurrentLanguage == "Hindi") {
 				MissionCompleteText.text = "LihM c<+k,WaA";
 				MissionCompleteText.font = Hindi; MissionCompleteText.scale = new Vector3(4f, 4f, 4f);
@@ -377,6 +378,7 @@ public class Player : MonoBehaviour {
                         break;
 					//Touch cancelled
                     case TouchPhase.Canceled:
+                        IsSwiping = false;
                         break;
 					//Touch ended, next swipe can be made
                     case TouchPhase.Ended:
@@ -387,7 +389,7 @@ public class Player : MonoBehaviour {
                         // This `return` leaves Update itself, not just the switch, so the
                         // remaining touches and the Escape check below are skipped for this frame.
                         // IsSwiping allows only one swipe per finger contact; it is cleared only
-                        // when the touch ends.
+                        // when the touch ends or is cancelled.
                         if(IsSwiping == true || IsGameStarted == false) return;
 						//Calculatinng the swipe time and length of finger's direction
 						float gestureTime = Time.time - fingerStartTime;
@@ -1041,7 +1043,7 @@ public class Player : MonoBehaviour {
 			GameConstants.SetLevelScore(LevelSelect.LevelNo, TmpSc);
 		UDServices.TrackGAEvent("Powerwup Collected ", "On level " + LevelSelect.LevelNo, PowerupsCollectedHere.ToString());
 		UDServices.TrackGAEvent("Total Powerwup Collected ", "On level " + LevelSelect.LevelNo, GameConstants.TotalPowerupsCollected.ToString());
-		GameConstants.HighScore += TmpSc;
+		GameConstants.HighScore += GameConstants.GetLevelScore(LevelSelect.LevelNo);
 		Debug.Log(TmpSc + "...." + GameConstants.HighScore);
 		UDServices.SubmitLeaderboardScore(GameConstants.HighScore);
 		
@@ -1356,7 +1358,7 @@ public class Player : MonoBehaviour {
 				IsGameStarted = true; HudObjects[2].SetActive(false);
 				// Must come before the countdown below, or its WaitForSeconds would never finish.
 				Time.timeScale = 1;
-				if(HOTween.IsTweening("PowerUpActive")) {
+				if(HOTween.IsTweening("PowerUpActive") == false) {
 					HOTween.PlayForward("PowerUpActive");
 				}
 				if(GameConstants.IsSoundEnabled) AudSrc.volume = 1f;
@@ -1550,7 +1552,7 @@ public class Player : MonoBehaviour {
 		if(GameConstants.IsTutorialOver) return;
 		GameConstants.IsTutorialOver = true;
 		Missions.SetAcheivements();
-		if(GameConstants.GetMissionsCompleted(LevelSelect.LevelNo)) {
+		if(GameConstants.GetMissionsCompleted(LevelSelect.LevelNo) == false) {
 			MissionsTexts[3].gameObject.SetActive(true); MissionsTexts[4].gameObject.SetActive(true);
 			MissionsTexts[9].gameObject.SetActive(true);
 		}

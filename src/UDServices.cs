@@ -66,8 +66,8 @@ public class UDServices : MonoBehaviour {
 	}
 
 	//------------------------------------------------------
-	// Unity Video Ad
-	static public	bool	ShowUnityVideoAd() {
+	// Unity Video Ad | returns whether it is shown; its result comes later, to onResult
+	static public	bool	ShowUnityVideoAd(System.Action<ShowResult> onResult = null) {
 		
 		bool	state	= false;
 		
@@ -75,9 +75,10 @@ public class UDServices : MonoBehaviour {
 
 			Advertisement.Show("rewardedVideoZone", new ShowOptions {
 				resultCallback = result => {
-					state	= true;
+					if (onResult != null) onResult(result);
 				}
 			});
+			state	= true;
 		} else {
 			state = false;
 		}

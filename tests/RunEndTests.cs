@@ -36,6 +36,23 @@ public class RunEndTests
 	}
 
 	[Fact]
+	public void AWinBelowTheLevelsBestKeepsTheHighScore ()
+	{
+		using (Session s = new Session ()) {
+			GameConstants.IsTutorialOver = true;
+			GameConstants.SetMission2Completed (1, true);
+			GameConstants.SetLevelScore (1, 5000);
+			GameConstants.HighScore = 7000;
+			s.Do ("scene Game level=1 city=Africa language=English character=Mo", "tap ButtonActions StartGame", "wait 1");
+			for (int i = 0; i < 13; i++)
+				s.Do ("hit star");
+			Assert.Contains ("Google Play: score 7000 to YOUR_LEADERBOARD_ID", s.Do ("wait 2.1"));
+			Assert.Equal (7000, GameConstants.HighScore);
+			Assert.Equal (5000, GameConstants.GetLevelScore (1));
+		}
+	}
+
+	[Fact]
 	public void ACrashOffersARevivePaidFromTheCoinsElseTheLosePopup ()
 	{
 		using (Session s = new Session ().Start (2)) {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.Advertisements;
 using Xunit;
 
 // UDServices' static calls and the test scene's cinematic.
@@ -29,6 +30,11 @@ public class ServiceTests
 			Assert.Contains ("Analytics: Watched video  /  / ", s.Output);
 			Assert.Contains ("AdMob: interstitial shown", s.Output);
 			Assert.Contains ("True", s.Do ("call ShowUnityVideoAd"));
+			ShowResult? seen = null;
+			Assert.True (UDServices.ShowUnityVideoAd (result => seen = result));
+			Assert.Null (seen);
+			s.Do ("wait 0.02");
+			Assert.Equal (ShowResult.Finished, seen);
 			s.Do ("call ShowBanner", "call HideBanner");
 			Assert.Contains ("AdMob: banner shown", s.Output);
 			Assert.Contains ("AdMob: banner hidden", s.Output);

@@ -45,8 +45,8 @@ namespace Holoville.HOTween
 		}
 
 		public static void Kill (object p_target) { tweens.RemoveAll (t => t.target == p_target); }
-		public static bool IsTweening (object p_target) { return tweens.Exists (t => t.target == p_target); }
-		public static bool IsTweening (string p_id) { return tweens.Exists (t => t.parms.id == p_id); }
+		public static bool IsTweening (object p_target) { return tweens.Exists (t => t.target == p_target && !t.paused); }
+		public static bool IsTweening (string p_id) { return tweens.Exists (t => t.parms.id == p_id && !t.paused); }
 		public static void Pause (string p_id) { tweens.ForEach (t => t.paused |= t.parms.id == p_id); }
 		public static void PlayForward (string p_id) { tweens.ForEach (t => t.paused &= t.parms.id != p_id); }
 

@@ -1,5 +1,6 @@
-// Stands in for Unity Ads (UnityEngine.Advertisements): no ad is shown; each call logs, and a shown ad is reported finished.
+// Stands in for Unity Ads (UnityEngine.Advertisements): no ad is shown; each call logs, and a shown ad is reported finished a frame later.
 using System;
+using System.Collections;
 
 namespace UnityEngine.Advertisements
 {
@@ -27,7 +28,19 @@ namespace UnityEngine.Advertisements
 		public static void Show (string zoneId, ShowOptions options)
 		{
 			Debug.Log ("Unity Ads: " + zoneId + " shown");
-			options.resultCallback (ShowResult.Finished);
+			GameObject player = new GameObject ("Unity Ads");
+			Object.DontDestroyOnLoad (player);
+			player.AddComponent<VideoPlayer> ().StartCoroutine (Played (player, options));
+		}
+
+		static IEnumerator Played (GameObject player, ShowOptions options)
+		{
+			yield return null;
+			Object.Destroy (player);
+			if (options.resultCallback != null)
+				options.resultCallback (ShowResult.Finished);
 		}
 	}
+
+	class VideoPlayer : MonoBehaviour { }
 }
