@@ -8,9 +8,8 @@ public class RunEndTests
 	public void CompletingEveryMissionWinsTheLevel ()
 	{
 		using (Session s = new Session ()) {
-			GameConstants.IsTutorialOver = true;
 			GameConstants.SetMission2Completed (1, true);
-			s.Do ("scene Game level=1 city=Africa language=English character=Mo", "tap ButtonActions StartGame", "wait 1");
+			s.Start (1);
 			for (int i = 0; i < 13; i++)
 				s.Do ("hit star");
 			string cheers = s.Do ("screen");
@@ -39,11 +38,10 @@ public class RunEndTests
 	public void AWinBelowTheLevelsBestKeepsTheHighScore ()
 	{
 		using (Session s = new Session ()) {
-			GameConstants.IsTutorialOver = true;
 			GameConstants.SetMission2Completed (1, true);
 			GameConstants.SetLevelScore (1, 5000);
 			GameConstants.HighScore = 7000;
-			s.Do ("scene Game level=1 city=Africa language=English character=Mo", "tap ButtonActions StartGame", "wait 1");
+			s.Start (1);
 			for (int i = 0; i < 13; i++)
 				s.Do ("hit star");
 			Assert.Contains ("Google Play: score 7000 to YOUR_LEADERBOARD_ID", s.Do ("wait 2.1"));

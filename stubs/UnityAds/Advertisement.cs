@@ -28,19 +28,16 @@ namespace UnityEngine.Advertisements
 		public static void Show (string zoneId, ShowOptions options)
 		{
 			Debug.Log ("Unity Ads: " + zoneId + " shown");
-			GameObject player = new GameObject ("Unity Ads");
-			Object.DontDestroyOnLoad (player);
-			player.AddComponent<VideoPlayer> ().StartCoroutine (Played (player, options));
+			VideoPlayer.Instance.StartCoroutine (Played (options));
 		}
 
-		static IEnumerator Played (GameObject player, ShowOptions options)
+		static IEnumerator Played (ShowOptions options)
 		{
 			yield return null;
-			Object.Destroy (player);
 			if (options.resultCallback != null)
 				options.resultCallback (ShowResult.Finished);
 		}
 	}
 
-	class VideoPlayer : MonoBehaviour { }
+	class VideoPlayer : SA.Common.Pattern.Singleton<VideoPlayer> { }
 }
