@@ -35,8 +35,6 @@ public class Player : MonoBehaviour {
 	public MeshFilter ChaturMesh;
 	
 	//Variables
-	private static Dictionary<string, int> cm;
-
 	private float minSwipeDist = 5f, maxSwipeTime = 0.4f;
 	private int CoinsForRevive, NextCollectibleScore, TutIndex;
 	public static int StarCounts, score, TotalJumps, TotalSlides, TotalCorrectChatur, ScoreMultiplier;

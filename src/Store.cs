@@ -22,9 +22,6 @@ public class Store : MonoBehaviour {
 	public tk2dSprite AllUnlockImage;
 	public tk2dTextMesh AllUnlockImageText;
 
-	static Dictionary<string, int> db;
-	static Dictionary<string, int> dc;
-
 	void Start()
 	{
 		UpgradeTexts[0].text = MagnetUpgradeSlots[GameConstants.MagnetPowerLevel + 1].ToString();
