@@ -66,7 +66,7 @@ public class GameConstants {
 	public static int GetLevelScore (int level) { return PlayerPrefs.GetInt("LEVEL_SCORE_" + level); }
 	public static void SetLevelScore (int level, int value) { PlayerPrefs.SetInt("LEVEL_SCORE_" + level, value); }
 	public static void SetLevelUnlocked (int level, bool value) { PlayerPrefs.SetInt("LEVEL_UNLOCKED_" + level, value ? 1 : 0); }
-	public static void IsLevelUnlockAnimShown (int level, bool value) { PlayerPrefs.SetInt("LEVEL_UNLOCK_ANIM_SHOWN_" + level, value ? 1 : 0); }
+	public static void SetLevelUnlockAnimShown (int level, bool value) { PlayerPrefs.SetInt("LEVEL_UNLOCK_ANIM_SHOWN_" + level, value ? 1 : 0); }
 
 	public static int GetCityDistance (string city) { return PlayerPrefs.GetInt("CITY_DISTANCE_" + city); }
 	public static void SetCityDistance (string city, int value) { PlayerPrefs.SetInt("CITY_DISTANCE_" + city, value); }

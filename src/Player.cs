@@ -41,7 +41,7 @@ public class Player : MonoBehaviour {
 	public static float GameSpeed;
 	private int PowerupsCollectedHere;
 
-	private float PlayerMaxSpeed, CurrentCharJumpHeight;
+	private float PlayerMaxSpeed, CurrentCharJumpTime;
 	
 	private bool IsSwiping, IsMoving, IsJumping, IsSliding, ShouldMove, IsBonusCollected;
 	public static bool IsMagnetActive, IsMultiplierActive, IsJumpActive, IsInvincibilityActive;
@@ -106,7 +106,7 @@ public class Player : MonoBehaviour {
 		ShouldSpawnCityCollectible = false;
 		// This value is used both as the jump leg duration and as the wait in Jump: 0.5 s for Mo,
 		// 0.65 s otherwise.
-		CurrentCharJumpHeight = (GameConstants.CurrentCharacter == "Mo") ? .5f : .65f;
+		CurrentCharJumpTime = (GameConstants.CurrentCharacter == "Mo") ? .5f : .65f;
 		// The first level item is requested once score passes 15.
 		NextCollectibleScore = 15;
 		rb = GetComponent<Rigidbody>();
@@ -220,7 +220,7 @@ public class Player : MonoBehaviour {
 					GameConstants.SetMission3Completed(LevelSelect.LevelNo, true);
 				}
 				if(GameConstants.CurrentLanguage == "English") {
-					string str = "Collect " + GameConstants.LevelCollectibles[LevelSelect.LevelNo-1] + " " + LocalizedmName();
+					string str = "Collect " + GameConstants.LevelCollectibles[LevelSelect.LevelNo-1] + " " + LocalizedItemName();
 					GameConstants.Mission2Text = str;
 					MissionsTexts[0].text = str;
 					MissionsTexts[1].text = GameConstants.Mission1Text;
@@ -231,7 +231,7 @@ public class Player : MonoBehaviour {
 					MissionsTexts[5].text = MissionsTexts[2].text;
 				}
 				else {
-					string str = "dysDV djs " + GameConstants.LevelCollectibles[LevelSelect.LevelNo-1] + " " + LocalizedmName();
+					string str = "dysDV djs " + GameConstants.LevelCollectibles[LevelSelect.LevelNo-1] + " " + LocalizedItemName();
 					GameConstants.Mission2Text = str;
 					MissionsTexts[0].text = str; MissionsTexts[0].font = Hindi; MissionsTexts[0].scale = new Vector3(4f, 4f, 4f);
 					MissionsTexts[1].text = GameConstants.Mission1Text; MissionsTexts[1].font = Hindi; MissionsTexts[1].scale = new Vector3(4f, 4f, 4f);
@@ -560,8 +560,8 @@ public class Player : MonoBehaviour {
 	/// "Option1" reveals the answer and gives the reward, leaving the popup open. Any other value
 	/// closes it and resumes or ends the level.
 	/// </summary>
-	IEnumerator ChoseOption(string str) {
-		if(str == "Option1") {
+	IEnumerator ChoseOption(string option) {
+		if(option == "Option1") {
 			PopupTriviaTexts[3].text = TriviaBonus.TriviaCorrectOpt;
 			PopupTriviaTexts[1].transform.parent.gameObject.SetActive(false);
 			PopupTriviaTexts[2].transform.parent.gameObject.SetActive(false);
@@ -641,9 +641,9 @@ public class Player : MonoBehaviour {
 		// Run score = distance + coins/5 + 500 for each mission completed during this run + 3 per
 		// power-up. StarCounts/5 is integer division, so 47 coins add 9. Example: 300 m, 47 coins,
 		// one mission, 4 power-ups gives 300 + 9 + 500 + 12 = 821.
-		int tmpScore = Mathf.CeilToInt(score + (StarCounts/5) +  (Mission1CompletedHere ? 500 : 0) + (Mission2CompletedHere ? 500 : 0) + (Mission3CompletedHere ? 500 : 0) + PowerupsCollectedHere * 3);
+		int runScore = Mathf.CeilToInt(score + (StarCounts/5) +  (Mission1CompletedHere ? 500 : 0) + (Mission2CompletedHere ? 500 : 0) + (Mission3CompletedHere ? 500 : 0) + PowerupsCollectedHere * 3);
 		// The best score and the best distance are stored separately per level.
-		if(tmpScore > GameConstants.GetLevelScore(LevelSelect.LevelNo)) GameConstants.SetLevelScore(LevelSelect.LevelNo, tmpScore);
+		if(runScore > GameConstants.GetLevelScore(LevelSelect.LevelNo)) GameConstants.SetLevelScore(LevelSelect.LevelNo, runScore);
 		if(GameConstants.GetLevelDistance(LevelSelect.LevelNo) < score) GameConstants.SetLevelDistance(LevelSelect.LevelNo, score);
 		UpdateEnergyMeter();
 		
@@ -679,7 +679,7 @@ public class Player : MonoBehaviour {
 		// IsGameStarted stays true during this 0.3 s delay before the lose popup appears.
 		yield return new WaitForSeconds(.3f);
 		IsGameStarted = false;
-		PopupLoseTexts[0].text = tmpScore.ToString("0000");
+		PopupLoseTexts[0].text = runScore.ToString("0000");
 
 		PopupLoseTexts[1].text = GameConstants.GetLevelScore(LevelSelect.LevelNo).ToString("0000");
 		PopupLoseTexts[2].text = StarCounts.ToString("0000");
@@ -1036,13 +1036,13 @@ public class Player : MonoBehaviour {
 		PlayerAnim.CrossFade("idle");
 		CancelInvoke("ScoreUpdate");
 		GameConstants.HighScore -= GameConstants.GetLevelScore(LevelSelect.LevelNo);
-		int TmpSc = Mathf.CeilToInt(score + (StarCounts/5) +  (Mission1CompletedHere ? 500 : 0) + (Mission2CompletedHere ? 500 : 0) + (Mission3CompletedHere ? 500 : 0) + PowerupsCollectedHere * 3);
-		if(TmpSc > GameConstants.GetLevelScore(LevelSelect.LevelNo))
-			GameConstants.SetLevelScore(LevelSelect.LevelNo, TmpSc);
+		int runScore = Mathf.CeilToInt(score + (StarCounts/5) +  (Mission1CompletedHere ? 500 : 0) + (Mission2CompletedHere ? 500 : 0) + (Mission3CompletedHere ? 500 : 0) + PowerupsCollectedHere * 3);
+		if(runScore > GameConstants.GetLevelScore(LevelSelect.LevelNo))
+			GameConstants.SetLevelScore(LevelSelect.LevelNo, runScore);
 		UDServices.TrackGAEvent("Powerwup Collected ", "On level " + LevelSelect.LevelNo, PowerupsCollectedHere.ToString());
 		UDServices.TrackGAEvent("Total Powerwup Collected ", "On level " + LevelSelect.LevelNo, GameConstants.TotalPowerupsCollected.ToString());
 		GameConstants.HighScore += GameConstants.GetLevelScore(LevelSelect.LevelNo);
-		Debug.Log(TmpSc + "...." + GameConstants.HighScore);
+		Debug.Log(runScore + "...." + GameConstants.HighScore);
 		UDServices.SubmitLeaderboardScore(GameConstants.HighScore);
 		
 		// Winning unlocks the next level.
@@ -1061,7 +1061,7 @@ public class Player : MonoBehaviour {
 		// Needs 10000 distance with both characters.
 		if(GameConstants.TotalDistanceWithMo >= 10000 && GameConstants.TotalDistanceWithKi >= 10000) UDServices.UnlockAchievement("ach_equality");
 
-		PopupLoseTexts[0].text = TmpSc.ToString("0000");
+		PopupLoseTexts[0].text = runScore.ToString("0000");
 		PopupLoseTexts[1].text = GameConstants.GetLevelScore(LevelSelect.LevelNo).ToString("0000");
 		PopupLoseTexts[2].text = StarCounts.ToString("0000");
 		if(IsBonusCollected) { //If bonus collected
@@ -1286,9 +1286,9 @@ public class Player : MonoBehaviour {
 				}
 			break;
 			case "HideBonus":
-				int TmpSc = Mathf.CeilToInt(score + (StarCounts/5) +  (Mission1CompletedHere ? 500 : 0) + (Mission2CompletedHere ? 500 : 0) + (Mission3CompletedHere ? 500 : 0) + PowerupsCollectedHere * 3);
-				if(TmpSc > GameConstants.GetLevelScore(LevelSelect.LevelNo)) GameConstants.SetLevelScore(LevelSelect.LevelNo, TmpSc);
-				PopupLoseTexts[0].text = TmpSc.ToString("0000"); 
+				int runScore = Mathf.CeilToInt(score + (StarCounts/5) +  (Mission1CompletedHere ? 500 : 0) + (Mission2CompletedHere ? 500 : 0) + (Mission3CompletedHere ? 500 : 0) + PowerupsCollectedHere * 3);
+				if(runScore > GameConstants.GetLevelScore(LevelSelect.LevelNo)) GameConstants.SetLevelScore(LevelSelect.LevelNo, runScore);
+				PopupLoseTexts[0].text = runScore.ToString("0000"); 
 				PopupLoseTexts[1].text = GameConstants.GetLevelScore(LevelSelect.LevelNo).ToString("0000");
 				PopupLoseTexts[2].text = StarCounts.ToString("0000");
 				BonusTrivia.SetActive(false);
@@ -1556,7 +1556,7 @@ public class Player : MonoBehaviour {
 		}
 		if(LevelSelect.LevelNo >= 13) MissionsTexts[5].gameObject.SetActive(true);
 		if(GameConstants.CurrentLanguage == "English") {
-			string str = "Collect " + GameConstants.LevelCollectibles[LevelSelect.LevelNo-1] + " " + LocalizedmName();
+			string str = "Collect " + GameConstants.LevelCollectibles[LevelSelect.LevelNo-1] + " " + LocalizedItemName();
 			GameConstants.Mission2Text = str;
 			MissionsTexts[0].text = str;
 			MissionsTexts[1].text = GameConstants.Mission1Text;
@@ -1567,7 +1567,7 @@ public class Player : MonoBehaviour {
 			MissionsTexts[5].text = MissionsTexts[2].text;
 		}
 		else {
-			string str = "dysDV djs " + GameConstants.LevelCollectibles[LevelSelect.LevelNo-1] + " " + LocalizedmName();
+			string str = "dysDV djs " + GameConstants.LevelCollectibles[LevelSelect.LevelNo-1] + " " + LocalizedItemName();
 			GameConstants.Mission2Text = str;
 			MissionsTexts[0].text = str; MissionsTexts[0].font = Hindi; MissionsTexts[0].scale = new Vector3(4f, 4f, 4f);
 			MissionsTexts[1].text = GameConstants.Mission1Text; MissionsTexts[1].font = Hindi; MissionsTexts[1].scale = new Vector3(4f, 4f, 4f);
@@ -1592,14 +1592,14 @@ public class Player : MonoBehaviour {
 			GameConstants.SetMission3Completed(LevelSelect.LevelNo, true);
 		}
 		if(GameConstants.CurrentLanguage == "English") {
-			string str = "Collect " + GameConstants.LevelCollectibles[LevelSelect.LevelNo-1] + " " + LocalizedmName();
+			string str = "Collect " + GameConstants.LevelCollectibles[LevelSelect.LevelNo-1] + " " + LocalizedItemName();
 			GameConstants.Mission2Text = str;
 			MissionsTexts[0].text = str;
 			MissionsTexts[1].text = GameConstants.Mission1Text;
 			MissionsTexts[2].text = GameConstants.Mission3Text;
 		}
 		else {
-			string str = "dysDV djs " + GameConstants.LevelCollectibles[LevelSelect.LevelNo-1] + " " + LocalizedmName();
+			string str = "dysDV djs " + GameConstants.LevelCollectibles[LevelSelect.LevelNo-1] + " " + LocalizedItemName();
 			GameConstants.Mission2Text = str;
 			MissionsTexts[0].text = str;
 			MissionsTexts[1].text = GameConstants.Mission1Text; MissionsTexts[1].font = Hindi; MissionsTexts[1].scale = new Vector3(4f, 4f, 4f);
@@ -1626,7 +1626,7 @@ public class Player : MonoBehaviour {
 	/// Levels 1–50 all have an item name; any other level returns null, which prints as nothing
 	/// when concatenated.
 	/// </summary>
-	private string LocalizedmName() {
+	private string LocalizedItemName() {
 		if(LevelSelect.LevelNo >= 45 && LevelSelect.LevelNo <= 49) {
 			if(GameConstants.CurrentLanguage == "English") return "Batteries";
 			else return "cSVjhl";
@@ -1816,9 +1816,9 @@ public class Player : MonoBehaviour {
 			}
 			else {
 				if(GameConstants.IsSoundEnabled) AudSrc.PlayOneShot(AudClips[6]);
-				// A normal jump raises the collider centre to y = 1.3. CurrentCharJumpHeight is
+				// A normal jump raises the collider centre to y = 1.3. CurrentCharJumpTime is
 				// used as the time per leg, so a full jump takes 1.0 s for Mo and 1.3 s otherwise.
-				HOTween.To(PlayerCollider, CurrentCharJumpHeight, new TweenParms().Prop("center", new Vector3(0, 1.3f, 0), false).Ease(EaseType.EaseOutExpo)
+				HOTween.To(PlayerCollider, CurrentCharJumpTime, new TweenParms().Prop("center", new Vector3(0, 1.3f, 0), false).Ease(EaseType.EaseOutExpo)
 					.OnStart(()=> {
 						PlayerShadow.color = new Color32(255, 255, 255, 50);
 						PlayerAnim.CrossFade("jump");
@@ -1832,7 +1832,7 @@ public class Player : MonoBehaviour {
 			// IsJumping clears after one leg of the yoyo, but a new jump or slide is still refused
 			// until the collider tween finishes both legs, through the IsTweening(PlayerCollider)
 			// check.
-			yield return new WaitForSeconds(CurrentCharJumpHeight);
+			yield return new WaitForSeconds(CurrentCharJumpTime);
 			IsJumping = false;
 		}
 	}

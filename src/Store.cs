@@ -360,7 +360,7 @@ public class Store : MonoBehaviour {
 			for (int i = 1; i <= 50; i++)
 			{
 					GameConstants.SetLevelUnlocked (i, true);
-					GameConstants.IsLevelUnlockAnimShown (i, true);
+					GameConstants.SetLevelUnlockAnimShown (i, true);
 			}
 			AllUnlockImage.color = new Color32(180, 180, 180, 255);
 			AllUnlockImage.gameObject.GetComponent<tk2dButton>().enabled = false;
@@ -426,7 +426,7 @@ public class Store : MonoBehaviour {
 				for (int i = 1; i <= 50; i ++)
 				{
 					GameConstants.SetLevelUnlocked (i, true);
-					GameConstants.IsLevelUnlockAnimShown (i, true);
+					GameConstants.SetLevelUnlockAnimShown (i, true);
 				}
 			    GameConstants.IsDealPurchased = true;
 			    AllUnlockImage.color = new Color32(180, 180, 180, 255);

@@ -112,7 +112,7 @@ public class UDServices : MonoBehaviour {
 			if (AndroidInAppPurchaseManager.Client.Inventory.IsProductPurchased("com.peltavia.unlockall")) {			//Check to see if your user purchased the unlock
 				for (int i = 1; i <= 50; i++) {
 					GameConstants.SetLevelUnlocked(i, true);
-					GameConstants.IsLevelUnlockAnimShown(i, true);
+					GameConstants.SetLevelUnlockAnimShown(i, true);
 					GameConstants.IsDealPurchased = true;
 				}
 			}

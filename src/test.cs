@@ -28,7 +28,7 @@ public class test : MonoBehaviour {
 		Ki.CrossFadeQueued("11", 0.3F, QueueMode.CompleteOthers);
 
 		InvokeRepeating("Count",1F,1F);
-		Invoke("Count1",7F);
+		Invoke("StartSnow",7F);
 		Invoke("ShowText1",15f);
 		Invoke("ShowText2",17f);
 	}
@@ -56,7 +56,7 @@ public class test : MonoBehaviour {
 		}
 	}
 
-	void Count1()
+	void StartSnow()
 	{
 		Snows[0].Play();
 		Snows[1].Play();
