@@ -270,14 +270,14 @@ public class Player : MonoBehaviour {
 			Characters[0].SetActive(true);
 			CurrentChar = Characters[0].transform;
 			PlayerAnim = Characters[0].GetComponent<Animation>(); 
-			if(GameConstants.CurrentLanguage == "English") StoryCharText.text = GameConstants.CurrentCharacter.ToString();
+			if(GameConstants.CurrentLanguage == "English") StoryCharText.text = GameConstants.CurrentCharacter;
 			else {StoryCharText.text = "eks"; StoryCharText.font = Hindi; StoryCharText.scale = new Vector3(5f, 5f, 5f); }
 		}
 		else { 
 			//Activating character 2
 			Characters[1].SetActive(true); CurrentChar = Characters[1].transform; 
 			CharFace[0].SetSprite("Panel_Ki");
-			if(GameConstants.CurrentLanguage == "English") StoryCharText.text = GameConstants.CurrentCharacter.ToString();
+			if(GameConstants.CurrentLanguage == "English") StoryCharText.text = GameConstants.CurrentCharacter;
 			else {StoryCharText.text = "dh"; StoryCharText.font = Hindi; StoryCharText.scale = new Vector3(5f, 5f, 5f); }
 			PlayerAnim = Characters[1].GetComponent<Animation>();
 		}
@@ -887,8 +887,7 @@ public class Player : MonoBehaviour {
 			// Collectibles count only up to the level target, which is indexed LevelNo - 1 because
 			// levels are 1-based. Reaching the target completes mission 2.
 			if(GameConstants.GetLevelCollectibles(LevelSelect.LevelNo) < GameConstants.LevelCollectibles[LevelSelect.LevelNo - 1]) {
-				int TmpCol = GameConstants.GetLevelCollectibles(LevelSelect.LevelNo);
-				GameConstants.SetLevelCollectibles(LevelSelect.LevelNo, ++TmpCol);
+				GameConstants.SetLevelCollectibles(LevelSelect.LevelNo, GameConstants.GetLevelCollectibles(LevelSelect.LevelNo) + 1);
 				CollectibleText.text = GameConstants.GetLevelCollectibles(LevelSelect.LevelNo) + "/" + GameConstants.LevelCollectibles[LevelSelect.LevelNo - 1].ToString();
 				StartCoroutine("ShowMissionCheers", false);
 				
@@ -1434,7 +1433,7 @@ public class Player : MonoBehaviour {
 				coinsText.text = GameConstants.TotalCoins.ToString("0000");
 				// Revive cost rises by 100 per revive and is capped at 300: 100 → 200 → 300 → 300.
 				// It resets to 100 only when Start runs again.
-				CoinsForRevive = CoinsForRevive < 300 ? CoinsForRevive += 100 : 300;
+				CoinsForRevive = CoinsForRevive < 300 ? CoinsForRevive + 100 : 300;
 				// Keeps obstacle hits ignored while play resumes after the revive.
 				DeleteObstaclesGO.SetActive(true);
 				CountdownText.transform.parent.gameObject.SetActive(true); 
